@@ -102,6 +102,8 @@ public class DownGameObject : MonoBehaviour {
                         PlayerPrefs.SetFloat("maxhgt", Self.transform.position.y);
                         heightVector = new Vector2(BurgerBase.transform.position.x, Self.transform.position.y);
                         down = 0;
+                        // Other pieces of this kind may have landed since Start, so the count is read as it stands now.
+                        requiredQuantity = PlayerPrefs.GetInt("N" + Self.gameObject.tag);
                         if (rqrdgp == 0)
                         {
                             StartCoroutine(RequiiredGapper());
