@@ -87,7 +87,9 @@ public static class Program
         {
             Console.WriteLine("texts: " + string.Join(", ", labels));
         }
+        // Items that fell past the bottom of the view (y -5) are no longer seen.
         var items = live.Where(o => o.GetComponent<DownGameObject>() != null || o.GetComponent<FailureDownMovers>() != null)
+            .Where(o => o.transform.position.y > -6)
             .Select(o => string.Format(CultureInfo.InvariantCulture, "{0} ({1:0.00}, {2:0.00})", o.tag, o.transform.position.x, o.transform.position.y));
         if (items.Any())
         {
