@@ -27,7 +27,8 @@ public class GameTests
         for (int i = 0; i < spawns; i++)
         {
             Items.ForEach(item => { tags.Add(item.tag); Object.Destroy(item); });
-            for (int order = PlayerPrefs.GetInt("Order"); order == PlayerPrefs.GetInt("Order");)
+            int order = PlayerPrefs.GetInt("Order");
+            for (int frame = 0; frame < 100 && order == PlayerPrefs.GetInt("Order"); frame++)
             {
                 Engine.Step();
             }
