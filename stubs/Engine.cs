@@ -132,7 +132,8 @@ namespace UnityEngine
         static void Physics(float delta)
         {
             var live = objects.Where(o => o.activeSelf).ToList();
-            foreach (var body in live.Select(o => o.GetComponent<Rigidbody>()).Where(b => b != null))
+            var withBody = live.Where(o => o.GetComponent<Rigidbody>() != null).ToHashSet();
+            foreach (var body in withBody.Select(o => o.GetComponent<Rigidbody>()))
             {
                 if (body.useGravity)
                 {
@@ -149,7 +150,7 @@ namespace UnityEngine
                 for (int j = i + 1; j < boxes.Count; j++)
                 {
                     BoxCollider a = boxes[i], b = boxes[j];
-                    bool anyBody = a.GetComponent<Rigidbody>() != null || b.GetComponent<Rigidbody>() != null;
+                    bool anyBody = withBody.Contains(a.gameObject) || withBody.Contains(b.gameObject);
                     if (a.gameObject != b.gameObject && anyBody && Overlap(a, b) && now.Add((a, b)) && !touching.Contains((a, b)))
                     {
                         entered.Add((a, b));
