@@ -12,7 +12,6 @@ public class FailureDownMovers : MonoBehaviour {
     /// removes it.
     /// </summary>
     int down = 1;
-    int requiredQuantity;
     // Use this for initialization
     void Start()
     {

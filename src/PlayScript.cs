@@ -30,7 +30,6 @@ public class PlayScript : MonoBehaviour
     Ray ray;
     public int adshowrndm;
     int replay;
-    RaycastHit hit;
     int movementmode;
 
     void Start()

@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine's value types and static helpers that the scripts call:
-// Vector2, Vector3, Quaternion, Ray, RaycastHit, Random and Time.
+// Vector2, Vector3, Quaternion, Ray, Random and Time.
 namespace UnityEngine
 {
     public struct Vector2
@@ -36,10 +36,6 @@ namespace UnityEngine
         public Vector3 origin;
 
         public Ray(Vector3 origin) { this.origin = origin; }
-    }
-
-    public struct RaycastHit
-    {
     }
 
     public static class Random
