@@ -195,13 +195,12 @@ public class DownGameObject : MonoBehaviour {
         maximumheight = PlayerPrefs.GetFloat("maxhgt");
         if (p == 1 && down == 1)
         {
-            // Missed pieces switch to gravity and lose both colliders so they no longer touch the
+            // Missed pieces switch to gravity and lose their collider so they no longer touch the
             // stack, then vanish after half a second.
             k = 0;
             Self.GetComponent<Rigidbody>().useGravity = true;
             down = 2;
-            (Self.GetComponent(typeof(BoxCollider)) as Collider).enabled = false;
-            (Self.GetComponent(typeof(BoxCollider)) as Collider).enabled = false;
+            Self.GetComponent<BoxCollider>().enabled = false;
             StartCoroutine(DestroySelf());
         }
         if (down == 1)

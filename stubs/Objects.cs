@@ -60,8 +60,6 @@ namespace UnityEngine
         /// <summary>The first component of that type, or null.</summary>
         public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
 
-        public Component GetComponent(System.Type type) => components.FirstOrDefault(type.IsInstanceOfType);
-
         /// <summary>The first active object in the scene with that name, or null.</summary>
         public static GameObject Find(string name) => Engine.Objects.FirstOrDefault(o => o.activeSelf && o.name == name);
     }
