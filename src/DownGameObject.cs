@@ -16,13 +16,13 @@ public class DownGameObject : MonoBehaviour {
   /// </summary>
   int down = 1;
   int requiredQuantity;
-  int k = 1;
+  int loose = 1;
   int n = 1;
   Vector2 heightVector;
   float maximumheight;
-  int p;
-  int r;
-  int rqrdgp;
+  int hitSide;
+  int colliderGapDone;
+  int decrementPaused;
   // Use this for initialization
   void Start () {
         Self = gameObject;
@@ -64,15 +64,15 @@ public class DownGameObject : MonoBehaviour {
         // Update drops and destroys it.
         if(collision.gameObject.tag == "BurgerBase" || collision.gameObject.tag == "Ham" || collision.gameObject.tag == "Cheese" || collision.gameObject.tag == "Tomato" || collision.gameObject.tag == "RedSauce" || collision.gameObject.tag == "Onion" || collision.gameObject.tag == "Lettuce" || collision.gameObject.tag == "YellowSauce")
         {
-            p = 1;
+            hitSide = 1;
         }
     }
 
     /// <summary>
-    /// rqrdgp blocks a second decrement for 0.3 seconds, so several trigger hits from one landing
-    /// count once.
+    /// decrementPaused blocks a second decrement for 0.3 seconds, so several trigger hits from one
+    /// landing count once.
     /// </summary>
-    IEnumerator RequiiredGapper()
+    IEnumerator DecrementRequiredQuantity()
     {
         // The count never goes below zero, so extra pieces of an ingredient no longer needed cost
         // nothing.
@@ -80,9 +80,9 @@ public class DownGameObject : MonoBehaviour {
         {
             requiredQuantity--;
         }
-        rqrdgp = 1;
+        decrementPaused = 1;
         yield return new WaitForSeconds(0.3f);
-        rqrdgp = 0;
+        decrementPaused = 0;
     }
 
     private void OnTriggerEnter(Collider other)
@@ -95,7 +95,7 @@ public class DownGameObject : MonoBehaviour {
             {
                 if (other.tag == "BurgerBase" || other.tag == "Ham" || other.tag == "Cheese" || other.tag == "Tomato" || other.tag == "RedSauce" || other.tag == "Onion" || other.tag == "Lettuce" || other.tag == "YellowSauce")
                 {
-                    if (k == 1)
+                    if (loose == 1)
                     {
                         // Records this piece as the new stack top that later pieces are checked
                         // against.
@@ -104,9 +104,9 @@ public class DownGameObject : MonoBehaviour {
                         down = 0;
                         // Other pieces of this kind may have landed since Start, so the count is read as it stands now.
                         requiredQuantity = PlayerPrefs.GetInt("N" + Self.gameObject.tag);
-                        if (rqrdgp == 0)
+                        if (decrementPaused == 0)
                         {
-                            StartCoroutine(RequiiredGapper());
+                            StartCoroutine(DecrementRequiredQuantity());
                         }
                         // Writes the remaining count back to PlayerPrefs, which the win check
                         // reads for every ingredient.
@@ -140,9 +140,9 @@ public class DownGameObject : MonoBehaviour {
                         }
                     }
                 }
-                // k is 0 only once this piece is locked or falling away, so the top bun is judged
-                // only after the piece below it has settled.
-                if (other.tag == "BurgerUp" && k == 0)
+                // loose is 0 only once this piece is locked or falling away, so the top bun is
+                // judged only after the piece below it has settled.
+                if (other.tag == "BurgerUp" && loose == 0)
                 {
                     // 1 marks a win (nothing still needed) and 2 a failure.
                     if (PlayerPrefs.GetInt("NLettuce") == 0 && PlayerPrefs.GetInt("NHam") == 0 && PlayerPrefs.GetInt("NCheese") == 0 && PlayerPrefs.GetInt("NOnion") == 0 && PlayerPrefs.GetInt("NRedSauce") == 0 && PlayerPrefs.GetInt("NTomato") == 0 && PlayerPrefs.GetInt("NYellowSauce") == 0)
@@ -154,7 +154,7 @@ public class DownGameObject : MonoBehaviour {
                         PlayerPrefs.SetInt("LevelCond", 2);
                     }
                 }
-                if (gameObject.tag == "BurgerUp" && k == 0 && other.tag == "BurgerBase")
+                if (gameObject.tag == "BurgerUp" && loose == 0 && other.tag == "BurgerBase")
                 {
                     if (PlayerPrefs.GetInt("NLettuce") == 0 && PlayerPrefs.GetInt("NHam") == 0 && PlayerPrefs.GetInt("NCheese") == 0 && PlayerPrefs.GetInt("NOnion") == 0 && PlayerPrefs.GetInt("NRedSauce") == 0 && PlayerPrefs.GetInt("NTomato") == 0 && PlayerPrefs.GetInt("NYellowSauce") == 0)
                     {
@@ -175,14 +175,14 @@ public class DownGameObject : MonoBehaviour {
     }
 
     /// <summary>
-    /// Turning the collider off for half a second and setting r to 1 stops this from rerunning
-    /// every frame while locked.
+    /// Turning the collider off for half a second and setting colliderGapDone to 1 stops this from
+    /// rerunning every frame while locked.
     /// </summary>
-    IEnumerator Collidergap()
+    IEnumerator ColliderGap()
     {
         Self.GetComponent<BoxCollider>().enabled = false;
         yield return new WaitForSeconds(0.5f);
-        r = 1;
+        colliderGapDone = 1;
         Self.GetComponent<BoxCollider>().enabled = true;
     }
 	// Update is called once per frame
@@ -193,11 +193,11 @@ public class DownGameObject : MonoBehaviour {
         }
         // Reread every frame because other pieces move the stack top as they lock.
         maximumheight = PlayerPrefs.GetFloat("maxhgt");
-        if (p == 1 && down == 1)
+        if (hitSide == 1 && down == 1)
         {
             // Missed pieces switch to gravity and lose their collider so they no longer touch the
             // stack, then vanish after half a second.
-            k = 0;
+            loose = 0;
             Self.GetComponent<Rigidbody>().useGravity = true;
             down = 2;
             Self.GetComponent<BoxCollider>().enabled = false;
@@ -214,10 +214,10 @@ public class DownGameObject : MonoBehaviour {
             Self.transform.position = new Vector2(BurgerBase.transform.position.x, heightVector.y);
             Self.GetComponent<Rigidbody>().velocity = Vector2.zero;
             Self.GetComponent<Rigidbody>().freezeRotation = true;
-            k = 0;
-            if(r == 0)
+            loose = 0;
+            if(colliderGapDone == 0)
             {
-                StartCoroutine(Collidergap());
+                StartCoroutine(ColliderGap());
             }
         }
     }
