@@ -18,14 +18,14 @@ public class PlayScript : MonoBehaviour
     public Button Sound_Button;
     public Sprite SoundOff;
     public AudioSource Clip, FailSound, SuccessSound;
-    int music, n = 1;
+    int music, levelRunning = 1;
 
-    int iop = 36;
-    int objinlyr, i, k;
+    int level = 36;
+    int objectsInLayer, i, spawnStarted;
     public Text NoOfHam, NoOfCheese, NoOfOnion, NoOfLettuce, NoOfRedSauce, NoOfYellowSauce, NoOfTomato;
     public Text NoOfHamA, NoOfCheeseA, NoOfOnionA, NoOfLettuceA, NoOfRedSauceA, NoOfYellowSauceA, NoOfTomatoA;
     public GameObject Tomato, RedSauce, YellowSauce, Ham, Onion, Lettuce, CheeseSlice, BurgerUp;
-    int j;
+    int canSpawn;
     int randgo, randpos;
     Ray ray;
     public int adshowrndm;
@@ -49,9 +49,9 @@ public class PlayScript : MonoBehaviour
         music = PlayerPrefs.GetInt("Music");
         // Range(0, 2) returns 0 or 1, so Next shows an ad about half the time.
         adshowrndm = UnityEngine.Random.Range(0, 2);
-        // iop is read before the fix below, so on a first run the stored level becomes 1 but iop
-        // stays 0; both are under 5 and get the same spawn pool.
-        iop = PlayerPrefs.GetInt("LevelNo");
+        // level is read before the fix below, so on a first run the stored LevelNo becomes 1 but
+        // level stays 0; both are under 5 and get the same spawn pool.
+        level = PlayerPrefs.GetInt("LevelNo");
 
         if (PlayerPrefs.GetInt("LevelNo") == 0)
         {
@@ -130,7 +130,7 @@ public class PlayScript : MonoBehaviour
         OrderCanva.SetActive(true);
         // The spawn counter starts from 0 in each scene load.
         PlayerPrefs.SetInt("Order", 0);
-        objinlyr = PlayerPrefs.GetInt("Order");
+        objectsInLayer = PlayerPrefs.GetInt("Order");
     }
 
 
@@ -184,10 +184,10 @@ public class PlayScript : MonoBehaviour
     /// </summary>
     public void ShowAd()
     {
-        Advertisement.Show(new ShowOptions() { resultCallback = AdCallbackhanler });
+        Advertisement.Show(new ShowOptions() { resultCallback = AdCallbackHandler });
     }
 
-    void AdCallbackhanler(ShowResult result)
+    void AdCallbackHandler(ShowResult result)
     {
         switch (result)
         {
@@ -209,8 +209,8 @@ public class PlayScript : MonoBehaviour
         GameBg.SetActive(true);
         BurgerBase.transform.position = BurgerPos.transform.position;
         OrderCanva.SetActive(false);
-        // Allows the first spawn; each spawn in Update turns j off for 1.2 s.
-        j = 1;
+        // Allows the first spawn; each spawn in Update turns canSpawn off for 1.2 s.
+        canSpawn = 1;
         Lvltrsncnva.SetActive(false);
     }
 
@@ -273,20 +273,20 @@ public class PlayScript : MonoBehaviour
 
     public IEnumerator InstantiatorPos()
     {
-        j = 0;
+        canSpawn = 0;
         // WaitForSeconds runs on scaled time, so while Pause holds timeScale at 0 this wait does
         // not finish and no new item spawns.
         yield return new WaitForSeconds(1.2f);
-        j = 1;
+        canSpawn = 1;
     }
 
     void Update()
     {
         ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 
-        // k becomes 1 with the first spawn, and from then on the second set of order labels
-        // mirrors the order counts each frame.
-        if (k == 1)
+        // spawnStarted becomes 1 with the first spawn, and from then on the second set of order
+        // labels mirrors the order counts each frame.
+        if (spawnStarted == 1)
         {
             NoOfHamA.text = PlayerPrefs.GetInt("NHam").ToString();
             NoOfCheeseA.text = PlayerPrefs.GetInt("NCheese").ToString();
@@ -306,16 +306,16 @@ public class PlayScript : MonoBehaviour
         if (PlayerPrefs.GetInt("LevelCond") == 1)
         {
             SuccessCanva.SetActive(true);
-            j = 0;
+            canSpawn = 0;
             Clip.Stop();
             SuccessSound.Play();
-            n = 0;
+            levelRunning = 0;
             PlayerPrefs.SetInt("LevelCond", 0);
         }
         else if (PlayerPrefs.GetInt("LevelCond") == 2)
         {
-            j = 0;
-            n = 0;
+            canSpawn = 0;
+            levelRunning = 0;
             Clip.Stop();
             FailSound.Play();
             FailureCanva.SetActive(true);
@@ -328,20 +328,21 @@ public class PlayScript : MonoBehaviour
             BurgerBase.transform.position = new Vector2(ray.origin.x, BurgerBase.transform.position.y);
         }
 
-        // Spawns at most one item per 1.2 s: InstantiatorPos sets j to 0 at once and back to 1
-        // after the wait, so later frames skip this block until then. n is set to 0 on success or
-        // failure and never back to 1 in this script, so spawning stops for the rest of the scene.
-        if (j == 1 && n == 1)
+        // Spawns at most one item per 1.2 s: InstantiatorPos sets canSpawn to 0 at once and back to
+        // 1 after the wait, so later frames skip this block until then. levelRunning is set to 0 on
+        // success or failure and never back to 1 in this script, so spawning stops for the rest of
+        // the scene.
+        if (canSpawn == 1 && levelRunning == 1)
         {
-            k = 1;
+            spawnStarted = 1;
 
             StartCoroutine(InstantiatorPos());
 
-            // iop holds the level number read at Start. The level picks the hazard pool: below 5
+            // level holds the level number read at Start and picks the hazard pool: below 5
             // only ingredients and the top bun (0-7), 5-9 adds Spider (8), 10-14 adds Stone (9),
             // 15 and up adds Snail (10). Range's upper bound is exclusive, so Range(0, 9) gives
             // 0..8.
-            if (iop < 5)
+            if (level < 5)
             {
                 // Picks one of the four spawn points at random, Instpos1 to Instpos4.
                 randpos = UnityEngine.Random.Range(0, 4);
@@ -350,10 +351,10 @@ public class PlayScript : MonoBehaviour
                 // array needs more than the number of spawns in one scene; a spawn past its length
                 // throws IndexOutOfRangeException.
                 i++;
-                objinlyr++;
+                objectsInLayer++;
                 // Saves the running spawn count under "Order", reset to 0 in Start, so other
                 // scripts can read how many items have dropped this level.
-                PlayerPrefs.SetInt("Order", objinlyr);
+                PlayerPrefs.SetInt("Order", objectsInLayer);
 
                 switch (randpos)
                 {
@@ -398,14 +399,14 @@ public class PlayScript : MonoBehaviour
                         break;
                 }
             }
-            else if (iop >= 5 && iop < 10)
+            else if (level >= 5 && level < 10)
             {
                 randpos = UnityEngine.Random.Range(0, 4);
                 randgo = UnityEngine.Random.Range(0, 9);
                 i++;
-                objinlyr++;
+                objectsInLayer++;
 
-                PlayerPrefs.SetInt("Order", objinlyr);
+                PlayerPrefs.SetInt("Order", objectsInLayer);
 
                 switch (randpos)
                 {
@@ -453,13 +454,13 @@ public class PlayScript : MonoBehaviour
                         break;
                 }
             }
-            else if (iop >= 10 && iop < 15)
+            else if (level >= 10 && level < 15)
             {
                 randpos = UnityEngine.Random.Range(0, 4);
                 randgo = UnityEngine.Random.Range(0, 10);
                 i++;
-                objinlyr++;
-                PlayerPrefs.SetInt("Order", objinlyr);
+                objectsInLayer++;
+                PlayerPrefs.SetInt("Order", objectsInLayer);
 
                 switch (randpos)
                 {
@@ -510,13 +511,13 @@ public class PlayScript : MonoBehaviour
                         break;
                 }
             }
-            else if (iop >= 15)
+            else if (level >= 15)
             {
                 randpos = UnityEngine.Random.Range(0, 4);
                 randgo = UnityEngine.Random.Range(0, 11);
                 i++;
-                objinlyr++;
-                PlayerPrefs.SetInt("Order", objinlyr);
+                objectsInLayer++;
+                PlayerPrefs.SetInt("Order", objectsInLayer);
 
                 switch (randpos)
                 {
