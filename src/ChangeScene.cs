@@ -16,14 +16,14 @@ public class ChangeScene : MonoBehaviour
 	}
     public void Loadd()
     {
-        StartCoroutine(LoadSceneAFterTransition());
+        StartCoroutine(LoadSceneAfterTransition());
     }
 	// Update is called once per frame
 	void Update () {
 		
 	}
 
-    IEnumerator LoadSceneAFterTransition()
+    IEnumerator LoadSceneAfterTransition()
     {
         animator.SetBool("animateOut", true);
         // The three-second wait lets the "animateOut" transition play before the scene is

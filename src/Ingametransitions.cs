@@ -33,7 +33,7 @@ public class Ingametransitions : MonoBehaviour
         SideButton.SetActive(false);
         SideMenu.SetActive(true);
     }
-    IEnumerator numo()
+    IEnumerator LoadGameAfterTransition()
     {
         yield return new WaitForSeconds(1f);
         // The one-second delay shows the transition canvas before scene 1 loads.
@@ -42,7 +42,7 @@ public class Ingametransitions : MonoBehaviour
     public void Play()
     {
         lvltrnscanva.SetActive(true);
-        StartCoroutine(numo());
+        StartCoroutine(LoadGameAfterTransition());
     }
     public void Exit()
     {
