@@ -16,7 +16,7 @@ public class DownGameObject : MonoBehaviour {
   /// </summary>
   int down = 1;
   int requiredQuantity;
-  int loose = 1;
+  int undecided = 1;
   int n = 1;
   Vector2 heightVector;
   float maximumheight;
@@ -95,7 +95,7 @@ public class DownGameObject : MonoBehaviour {
             {
                 if (other.tag == "BurgerBase" || other.tag == "Ham" || other.tag == "Cheese" || other.tag == "Tomato" || other.tag == "RedSauce" || other.tag == "Onion" || other.tag == "Lettuce" || other.tag == "YellowSauce")
                 {
-                    if (loose == 1)
+                    if (undecided == 1)
                     {
                         // Records this piece as the new stack top that later pieces are checked
                         // against.
@@ -140,9 +140,9 @@ public class DownGameObject : MonoBehaviour {
                         }
                     }
                 }
-                // loose is 0 only once this piece is locked or falling away, so the top bun is
+                // undecided is 0 only once this piece is locked or falling away, so the top bun is
                 // judged only after the piece below it has settled.
-                if (other.tag == "BurgerUp" && loose == 0)
+                if (other.tag == "BurgerUp" && undecided == 0)
                 {
                     // 1 marks a win (nothing still needed) and 2 a failure.
                     if (PlayerPrefs.GetInt("NLettuce") == 0 && PlayerPrefs.GetInt("NHam") == 0 && PlayerPrefs.GetInt("NCheese") == 0 && PlayerPrefs.GetInt("NOnion") == 0 && PlayerPrefs.GetInt("NRedSauce") == 0 && PlayerPrefs.GetInt("NTomato") == 0 && PlayerPrefs.GetInt("NYellowSauce") == 0)
@@ -154,7 +154,7 @@ public class DownGameObject : MonoBehaviour {
                         PlayerPrefs.SetInt("LevelCond", 2);
                     }
                 }
-                if (gameObject.tag == "BurgerUp" && loose == 0 && other.tag == "BurgerBase")
+                if (gameObject.tag == "BurgerUp" && undecided == 0 && other.tag == "BurgerBase")
                 {
                     if (PlayerPrefs.GetInt("NLettuce") == 0 && PlayerPrefs.GetInt("NHam") == 0 && PlayerPrefs.GetInt("NCheese") == 0 && PlayerPrefs.GetInt("NOnion") == 0 && PlayerPrefs.GetInt("NRedSauce") == 0 && PlayerPrefs.GetInt("NTomato") == 0 && PlayerPrefs.GetInt("NYellowSauce") == 0)
                     {
@@ -197,7 +197,7 @@ public class DownGameObject : MonoBehaviour {
         {
             // Missed pieces switch to gravity and lose their collider so they no longer touch the
             // stack, then vanish after half a second.
-            loose = 0;
+            undecided = 0;
             Self.GetComponent<Rigidbody>().useGravity = true;
             down = 2;
             Self.GetComponent<BoxCollider>().enabled = false;
@@ -214,7 +214,7 @@ public class DownGameObject : MonoBehaviour {
             Self.transform.position = new Vector2(BurgerBase.transform.position.x, heightVector.y);
             Self.GetComponent<Rigidbody>().velocity = Vector2.zero;
             Self.GetComponent<Rigidbody>().freezeRotation = true;
-            loose = 0;
+            undecided = 0;
             if(colliderGapDone == 0)
             {
                 StartCoroutine(ColliderGap());
